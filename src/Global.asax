@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="MiServicio.MvcApplication" Language="C#" %>
