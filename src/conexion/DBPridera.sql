@@ -242,7 +242,7 @@ $$;
 -- detalle: <Permisos><Permiso IdPermisos="1" Activo="1" /> ...</Permisos>
 CREATE FUNCTION "sp_ActualizarPermisos"(detalle text, OUT resultado boolean) LANGUAGE sql AS $$
     WITH lista AS (
-        SELECT (xpath('@IdPermisos', p))[1]::text::int AS id, (xpath('@Activo', p))[1]::text IN ('1', 'true') AS activo
+        SELECT (xpath('/Permiso/@IdPermisos', p))[1]::text::int AS id, (xpath('/Permiso/@Activo', p))[1]::text IN ('1', 'true') AS activo
         FROM unnest(xpath('/Permisos/Permiso', detalle::xml)) AS p
     ), hecho AS (
         UPDATE "Permisos" SET "Activo" = lista.activo FROM lista WHERE "IdPermisos" = lista.id RETURNING 1

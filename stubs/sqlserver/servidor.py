@@ -62,10 +62,14 @@ def envchange(tipo, nuevo, viejo):
     return b'\xe3' + struct.pack('<H', len(cuerpo)) + cuerpo
 
 
-def done(token=0xfd, estado=0, filas=None):
+ORDENES = {'INSERT': 0xc3, 'DELETE': 0xc4, 'UPDATE': 0xc5}
+
+
+def done(token=0xfd, estado=0, filas=None, orden='SELECT'):
+    """DONE token; SqlClient counts the rows of a statement only when its command is not SELECT."""
     if filas is not None:
         estado |= 0x10
-    return struct.pack('<BHHQ', token, estado, 0xc1, filas or 0)
+    return struct.pack('<BHHQ', token, estado, ORDENES.get(orden, 0xc1), filas or 0)
 
 
 def error(mensaje):
@@ -383,13 +387,13 @@ class Conexion(socketserver.BaseRequestHandler):
             if descripcion:
                 salida += resultado(descripcion, cursor.fetchall()) + done(fin_parcial, 0x01, cursor.rowcount)
             else:
-                salida += done(fin_parcial, 0x01, max(cursor.rowcount, 0))
+                salida += done(fin_parcial, 0x01, max(cursor.rowcount, 0), sentencia.split()[0].upper())
         return salida, salidas
 
     def lote(self, texto):
         try:
             salida, _ = self.correr(texto, {}, 0xfd)
-            return salida[:-13] + done(filas=struct.unpack('<Q', salida[-8:])[0]) if salida else done()
+            return salida[:-13] + salida[-13:-12] + b'\x10' + salida[-11:] if salida else done()
         except psycopg2.Error as e:
             log('   error:', e)
             return error(str(e).strip()) + done(estado=2)
