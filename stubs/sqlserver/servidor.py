@@ -393,7 +393,8 @@ class Conexion(socketserver.BaseRequestHandler):
     def lote(self, texto):
         try:
             salida, _ = self.correr(texto, {}, 0xfd)
-            return salida[:-13] + salida[-13:-12] + b'\x10' + salida[-11:] if salida else done()
+            # the batch's last DONE (13 bytes) ends it: its status keeps the count bit and drops MORE
+            return salida[:-12] + b'\x10' + salida[-11:] if salida else done()
         except psycopg2.Error as e:
             log('   error:', e)
             return error(str(e).strip()) + done(estado=2)
