@@ -1,8 +1,11 @@
 using MiServicio.Controllers;
+using MiServicio.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using System.Web.Mvc;
+using System.Web.Routing;
 using System.Web.Script.Serialization;
 
 namespace MiServicio.Tests
@@ -60,6 +63,25 @@ namespace MiServicio.Tests
         {
             Assert(new UsuarioController().Guardar_UsuarioEmpresa(new UsuarioEmpresa { IdUsuario = idUsuario, IdEmpresa = idEmpresa, Tipo_Horario = 1 }));
             return (int)Fila(new UsuarioController().ListarEmpresa(idUsuario), "IdEmpresa", idEmpresa)["IdUsuarioEmpresa"];
+        }
+
+        // The controller as the signed-in user idUsuario sees it: Session["Usuario"] holds that user, as after the login.
+        public static T Como<T>(T controlador, int idUsuario) where T : Controller
+        {
+            controlador.ControllerContext = new ControllerContext(new Contexto { Sesion = new Sesion { Usuario = new User { IdUsuario = idUsuario } } }, new RouteData(), controlador);
+            return controlador;
+        }
+
+        class Contexto : HttpContextBase
+        {
+            public Sesion Sesion;
+            public override HttpSessionStateBase Session { get { return Sesion; } }
+        }
+
+        class Sesion : HttpSessionStateBase
+        {
+            public User Usuario;
+            public override object this[string name] { get { return name == "Usuario" ? Usuario : null; } set { } }
         }
 
         static void Assert(int resultado)

@@ -46,6 +46,22 @@ namespace MiServicio.Tests
         }
 
         [Fact]
+        public async Task LoQueCambiaDatosPideSesionYPost()
+        {
+            using (var cliente = Cliente())
+            {
+                foreach (var accion in new[] { "/Rol/Guardar", "/DetalleMarcacion/Editar", "/Empresa/EliminarDatos", "/Permisos/Guardar" })
+                {
+                    var respuesta = await cliente.PostAsync(Sitio + accion, new FormUrlEncodedContent(new Dictionary<string, string>()));
+                    Assert.Equal("/Login", respuesta.RequestMessage.RequestUri.AbsolutePath);
+                }
+                await Entrar(cliente, "admin123");
+                Assert.Equal(HttpStatusCode.NotFound, (await cliente.GetAsync(Sitio + "/Usuario/Inactivo?IdUsuario=-1")).StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, (await cliente.GetAsync(Sitio + "/Permisos/ActualizarPermisos?Detalle=x")).StatusCode);
+            }
+        }
+
+        [Fact]
         public async Task UnaClaveErradaSeQuedaEnElLogin()
         {
             using (var cliente = Cliente())

@@ -17,8 +17,7 @@ namespace MiServicio.Tests
             string nombre = Unico("usu");
             int id = CrearUsuario(nombre);
 
-            var datos = Fila(c.RecuperarDatos(id), "IdUsuario", id);
-            Assert.Equal(Utilidades.Encriptar.GetSHA256("clave"), datos["Contraseña"]);
+            Assert.False(Fila(c.RecuperarDatos(id), "IdUsuario", id).ContainsKey("Contraseña"));
             var editado = NuevoUsuario(nombre);
             editado.IdUsuario = id;
             editado.Direccion = "Calle 2";
@@ -31,10 +30,11 @@ namespace MiServicio.Tests
 
             editado.Contraseña = "otra";
             Assert.Equal(1, c.Actualizar(editado));
-            Assert.Equal(Utilidades.Encriptar.GetSHA256("otra"), Fila(c.RecuperarDatos(id), "IdUsuario", id)["Contraseña"]);
+            Assert.Equal(Utilidades.Encriptar.GetSHA256("otra"), UsuarioController.EncontrarUsuario().Single(u => u.IdUsuario == id).Contraseña);
 
             Assert.Equal(1, c.Inactivo(new Usuario { IdUsuario = id }));
             Assert.Equal(false, Fila(c.Obtener(1), "IdUsuario", id)["Estado"]);
+            Assert.DoesNotContain(UsuarioController.EncontrarUsuario(), u => u.IdUsuario == id);
         }
 
         [Fact]
@@ -107,8 +107,8 @@ namespace MiServicio.Tests
         [Fact]
         public void MarcacionYDetalle()
         {
-            var c = new MarcadorController();
             int idUsuario = CrearUsuario(Unico("marca"));
+            var c = Como(new MarcadorController(), idUsuario);
             string empresa = Unico("Empresa m ");
             int idEmpresa = CrearEmpresa(empresa);
             AsignarEmpresa(idUsuario, idEmpresa);
@@ -159,9 +159,9 @@ namespace MiServicio.Tests
         [Fact]
         public void HorarioYAprobacion()
         {
-            var c = new HorarioController();
             string usuario = Unico("hor");
             int idUsuario = CrearUsuario(usuario);
+            var c = Como(new HorarioController(), idUsuario);
             string empresa = Unico("Empresa h ");
             var inicio = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 8, 0, 0);
 

@@ -4,6 +4,7 @@ using System.Web.Mvc;
 
 namespace MiServicio.Controllers
 {
+    [Authorize]
     public class RolController : Controller
     {
         [Authorize]

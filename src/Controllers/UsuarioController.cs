@@ -11,7 +11,7 @@ namespace MiServicio.Controllers
     public class UsuarioController : Controller
     {
         // GET: Usuario
-        private static User SesionUsuario;
+        private User SesionUsuario;
         public ActionResult Index()
         {
             using (BDPrideraDataContext db = new BDPrideraDataContext())
@@ -123,7 +123,7 @@ namespace MiServicio.Controllers
             using (BDPrideraDataContext db = new BDPrideraDataContext())
             {
                 var Usuario = db.Usuario.Where(s => s.IdUsuario.Equals(id))
-                    .Select(s => new { s.IdUsuario, s.Apellidos, s.Nombres, s.Tipo_Doc, s.Num_Doc, s.Direccion, s.Celular, s.Usuario1, s.Contraseña, s.Estado, s.IdArea, s.IdRol  })
+                    .Select(s => new { s.IdUsuario, s.Apellidos, s.Nombres, s.Tipo_Doc, s.Num_Doc, s.Direccion, s.Celular, s.Usuario1, s.Estado, s.IdArea, s.IdRol  })
 
               .ToList();
 
@@ -165,6 +165,7 @@ namespace MiServicio.Controllers
 
         }
 
+        [HttpPost]
         public int Actualizar(Usuario obj)
         {
             using (BDPrideraDataContext db = new BDPrideraDataContext())
@@ -189,6 +190,7 @@ namespace MiServicio.Controllers
 
         }
 
+        [HttpPost]
         public int Inactivo(Usuario obj)
         {
             using (BDPrideraDataContext db = new BDPrideraDataContext())
@@ -223,6 +225,7 @@ namespace MiServicio.Controllers
                 var query = from Usu in db.Usuario
                             join oRol in db.Rol on Usu.IdRol equals oRol.IdRol
                             join oArea in db.Area on Usu.IdArea equals oArea.IdArea
+                            where Usu.Estado
                             select new Models.User()
                             {
                                 IdUsuario = Usu.IdUsuario,
@@ -241,6 +244,7 @@ namespace MiServicio.Controllers
 
         ///////////////// REGISTRAR USUARIO - EMPRESA /////////////////////////
 
+        [HttpPost]
         public int Guardar_UsuarioEmpresa(UsuarioEmpresa obj)
         {
             using (BDPrideraDataContext db = new BDPrideraDataContext())
@@ -293,6 +297,7 @@ namespace MiServicio.Controllers
 
         }
 
+        [HttpPost]
         public int EliminarUsuarioEmpresa(UsuarioEmpresa obj)
         {
             using (BDPrideraDataContext db = new BDPrideraDataContext())

@@ -8,10 +8,11 @@ using System.Web.Mvc;
 
 namespace MiServicio.Controllers
 {
+    [Authorize]
     public class DetalleMarcacionController : Controller
     {
 
-        private static User SesionUsuario;
+        private User SesionUsuario;
         public ActionResult Index()
         {
             using (BDPrideraDataContext dc = new BDPrideraDataContext())
@@ -120,6 +121,7 @@ namespace MiServicio.Controllers
             }
         }
 
+        [HttpPost]
         public int Editar(Detalle_Ubicacion obj)
         {
             int guardar = 0;

@@ -8,6 +8,7 @@ using System.Web.Mvc;
 
 namespace MiServicio.Controllers
 {
+    [Authorize]
     public class EmpresaController : Controller
     {
         public ActionResult Index()
@@ -47,6 +48,7 @@ namespace MiServicio.Controllers
         }
         #endregion
 
+        [HttpPost]
         public int Guardar(Empresa obj, UbicacionEmpresa ubi)
         {
             int guardar = 0;
@@ -95,6 +97,7 @@ namespace MiServicio.Controllers
             return guardar;
         }
 
+        [HttpPost]
         public int EliminarDatos(Empresa obj)
         {
             using (BDPrideraDataContext dc = new BDPrideraDataContext())

@@ -10,7 +10,7 @@ namespace MiServicio.Controllers
     [Authorize]
     public class HomeController : Controller
     {
-        private static User SesionUsuario;
+        private User SesionUsuario;
         public ActionResult Index()
         {
             

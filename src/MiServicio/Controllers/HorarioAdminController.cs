@@ -10,7 +10,7 @@ namespace MiServicio.Controllers
     [Authorize]
     public class HorarioAdminController : Controller
     {
-        private static User SesionUsuario;
+        private User SesionUsuario;
         public ActionResult Index()
         {
             using (BDPrideraDataContext dc = new BDPrideraDataContext())
@@ -54,6 +54,7 @@ namespace MiServicio.Controllers
             }
         }
 
+        [HttpPost]
         public int Aprobar(Eventos obj)
         {
             using (BDPrideraDataContext dc = new BDPrideraDataContext())

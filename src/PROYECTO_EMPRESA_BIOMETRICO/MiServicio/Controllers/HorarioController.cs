@@ -9,7 +9,8 @@ namespace MiServicio.Controllers
     [Authorize]
     public class HorarioController : Controller
     {
-        static User SesionUsuario;
+        User SesionUsuario;
+        int IdSesion { get { return Session["Usuario"] == null ? 0 : ((User)Session["Usuario"]).IdUsuario; } }
         // GET: Horario
         public ActionResult Index()
         {
@@ -52,8 +53,8 @@ namespace MiServicio.Controllers
                 if (e.IdEvento > 0)
                 {
                     //Actualizar
-                    var v = dc.Eventos.Where(a => a.IdEvento == e.IdEvento).FirstOrDefault();
-                    if (v != null)
+                    var v = dc.Eventos.Where(a => a.IdEvento == e.IdEvento && a.IdUsuario == IdSesion).FirstOrDefault();
+                    if (v != null && e.IdUsuario == IdSesion)
                     {
                         v.Empresa = e.Empresa;
                         v.Inicio = e.Inicio;
@@ -65,7 +66,7 @@ namespace MiServicio.Controllers
                         status = true;
                     }
                 }
-                else
+                else if (e.IdUsuario == IdSesion)
                 {
                     dc.Eventos.InsertOnSubmit(e);
                     dc.SubmitChanges();
@@ -82,7 +83,7 @@ namespace MiServicio.Controllers
             var status = false;
             using (BDPrideraDataContext dc = new BDPrideraDataContext())
             {
-                var v = dc.Eventos.Where(a => a.IdEvento == eventID).FirstOrDefault();
+                var v = dc.Eventos.Where(a => a.IdEvento == eventID && a.IdUsuario == IdSesion).FirstOrDefault();
                 if (v != null)
                 {
                     dc.Eventos.DeleteOnSubmit(v);

@@ -10,7 +10,8 @@ namespace MiServicio.Controllers
     [Authorize]
     public class MarcadorController : Controller
     {
-        static User SesionUsuario;
+        User SesionUsuario;
+        int IdSesion { get { return Session["Usuario"] == null ? 0 : ((User)Session["Usuario"]).IdUsuario; } }
         // GET: Marcador
         public ActionResult Index()
         {
@@ -50,6 +51,7 @@ namespace MiServicio.Controllers
                 return Json(lista, JsonRequestBehavior.AllowGet);
             }
         }
+        [HttpPost]
         public int GuardarDatos(Ubicacion obj, Detalle_Ubicacion ubi)
         {
             int res = 0;
@@ -58,7 +60,7 @@ namespace MiServicio.Controllers
                 using (var context = new BDPrideraDataContext())
                 {
                     Ubicacion tabla; Detalle_Ubicacion detalle_;
-                    if (ubi.IdDetalle_Ubicacion.Equals(0))
+                    if (ubi.IdDetalle_Ubicacion.Equals(0) && obj.IdUsuario == IdSesion)
                     {
                         using (TransactionScope transaccion = new TransactionScope())
                         {
@@ -82,9 +84,9 @@ namespace MiServicio.Controllers
                             transaccion.Complete();
                         }
                     }
-                    else
+                    else if (!ubi.IdDetalle_Ubicacion.Equals(0))
                     {
-                        var detalle = context.Detalle_Ubicacion.Where(s => s.IdDetalle_Ubicacion.Equals(ubi.IdDetalle_Ubicacion) && s.IdUbicacion.Equals(ubi.IdUbicacion)).First();
+                        var detalle = context.Detalle_Ubicacion.Where(s => s.IdDetalle_Ubicacion.Equals(ubi.IdDetalle_Ubicacion) && s.IdUbicacion.Equals(ubi.IdUbicacion) && s.Ubicacion.IdUsuario == IdSesion).First();
                         detalle.Hora_Fin = ubi.Hora_Fin;
                         context.SubmitChanges();
                         res = 1;
@@ -99,12 +101,14 @@ namespace MiServicio.Controllers
             return res;
 
         }
+        [HttpPost]
         public int FinalizarServicio(Detalle_Ubicacion obj)
         {
             int res = 0;
             using (var context = new BDPrideraDataContext())
             {
 
+                if (!context.Ubicacion.Any(s => s.IdUbicacion == obj.IdUbicacion && s.IdUsuario == IdSesion)) return res;
                 context.sp_FinalizarServicio(obj.IdUbicacion, obj.Hora_Fin, obj.Fin_Latitud, obj.fin_Longitud, obj.Foto_Fin);
                 context.SubmitChanges();
                 res = 1;

@@ -8,6 +8,7 @@ using System.Web.Mvc;
 
 namespace MiServicio.Controllers
 {
+    [Authorize]
     public class PermisosController : Controller
     {
         // GET: Permisos
@@ -52,6 +53,7 @@ namespace MiServicio.Controllers
                 return Json(v, JsonRequestBehavior.AllowGet);
             }
         }
+        [NonAction]
         public bool ActualizarPermisos(string Detalle)
         {
             bool respuesta = true;
