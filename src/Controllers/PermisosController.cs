@@ -79,8 +79,7 @@ namespace MiServicio.Controllers
         [HttpPost]
         public JsonResult Guardar(string xml)
         {
-            bool resultado = false;
-            resultado = ActualizarPermisos(xml);
+            bool resultado = ActualizarPermisos(xml);
             return Json(new { resultado = resultado }, JsonRequestBehavior.AllowGet);
         }
 

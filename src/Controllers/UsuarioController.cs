@@ -221,7 +221,6 @@ namespace MiServicio.Controllers
             List<Models.User> objList = new List<Models.User>();
             using (BDPrideraDataContext db = new BDPrideraDataContext())
             {
-                Usuario oUsuario = new Usuario();
                 var query = from Usu in db.Usuario
                             join oRol in db.Rol on Usu.IdRol equals oRol.IdRol
                             join oArea in db.Area on Usu.IdArea equals oArea.IdArea
